@@ -17,7 +17,7 @@ namespace CalculadoraFisica
 
             // The resource id is "{Assembly}.{tile}", so Assembly must hold the assembly's default
             // namespace prefix, and tile the dotted resource path such as "Images.x.png".
-            return ImageSource.FromResource(($"{Assembly}.{tile}"), null);
+            return ImageSource.FromResource(($"{Assembly}.{tile}"), typeof(RecipeToImagemValueConverter).Assembly);
         }
 
         /// <summary>
