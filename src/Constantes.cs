@@ -91,7 +91,7 @@ namespace CalculadoraFisica
              new FatorConversao(){unidadeInicial = "J/ºC", unidadeFinal="J/K", fatorConversao = 1},
              new FatorConversao(){unidadeInicial = "Kcal/ºC", unidadeFinal="J/K", fatorConversao = 4186.8},
              new FatorConversao(){unidadeInicial = "cal/ºC", unidadeFinal="J/K", fatorConversao = 4.1868},
-             new FatorConversao(){unidadeInicial = "J/K", unidadeFinal="J/°C", fatorConversao = 1},
+             new FatorConversao(){unidadeInicial = "J/K", unidadeFinal="J/ºC", fatorConversao = 1},
              new FatorConversao(){unidadeInicial = "J/K", unidadeFinal="Kcal/ºC", fatorConversao = 1/4186.7999},
              new FatorConversao(){unidadeInicial = "J/K", unidadeFinal="cal/ºC", fatorConversao = 1/4.1868},
 

@@ -210,7 +210,7 @@ namespace CalculadoraFisica.ViewModel
             if (tipo.Valor == "2")
             {                
                 double fatorMeio = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s" && f.unidadeFinal == unResultado).fatorConversao;
-                double fatorVaco = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == refra.unVeloVacuo && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVaco = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == refra.unVeloMeio && f.unidadeFinal == "m/s").fatorConversao;
 
                 // refra.veloVacuo is stored before the conversion to unResultado. Only the shown
                 // text is in the chosen unit.

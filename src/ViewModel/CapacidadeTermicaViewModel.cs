@@ -177,7 +177,6 @@ namespace CalculadoraFisica.ViewModel
             // Each default unit given to the model is also an entry of its list, so the pickers
             // start on a valid choice.
             cTerm.unCapacidadeTerm = "J/K";
-            lstUnCpac.Add("J");
             lstUnCpac.Add("J/K");
             lstUnCpac.Add("J/ºC");
             lstUnCpac.Add("Kcal/ºC");

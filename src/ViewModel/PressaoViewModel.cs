@@ -62,7 +62,7 @@ namespace CalculadoraFisica.ViewModel
             vis4 = "False";
 
             lstUnPres = new List<string>();
-            press.unPressao = "N";
+            press.unPressao = "Pa";
             lstUnPres.Add("Pa");
             lstUnPres.Add("atm");
             lstUnPres.Add("kgf/cm²");
