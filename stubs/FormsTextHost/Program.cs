@@ -6,7 +6,7 @@ namespace FormsTextHost
 {
     public static class Program
     {
-        public static int Main()
+        public static void Main()
         {
             TextScreen tela = Host.Start();
             Console.Write(tela.Render());
@@ -15,17 +15,8 @@ namespace FormsTextHost
             {
                 if (Console.IsInputRedirected)
                     Console.WriteLine("> " + linha);
-                try
-                {
-                    Console.Write(tela.Execute(linha));
-                }
-                catch (Exception erro)
-                {
-                    Console.WriteLine("crash: " + erro);
-                    return 1;
-                }
+                Console.Write(tela.Execute(linha));
             }
-            return 0;
         }
     }
 }
