@@ -58,7 +58,7 @@ namespace CalculadoraFisica
              new FatorConversao(){unidadeInicial = "m/s²", unidadeFinal="m/s²", fatorConversao = 1},
              new FatorConversao(){unidadeInicial = "Km/h²", unidadeFinal="m/s²", fatorConversao = 7.716049e-05},
              new FatorConversao(){unidadeInicial = "Km/s²", unidadeFinal="m/s²", fatorConversao = 1000},
-             new FatorConversao(){unidadeInicial = "m/s²", unidadeFinal="Km/h²", fatorConversao = 12958.8},
+             new FatorConversao(){unidadeInicial = "m/s²", unidadeFinal="Km/h²", fatorConversao = 12960},
              new FatorConversao(){unidadeInicial = "m/s²", unidadeFinal="Km/s²", fatorConversao = 0.001},
 
              new FatorConversao(){unidadeInicial = "J", unidadeFinal="J", fatorConversao = 1},

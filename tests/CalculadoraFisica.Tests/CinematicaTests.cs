@@ -21,7 +21,7 @@ namespace CalculadoraFisica.Tests
             Tela.Confere(esperado, Tela.Abrir("Cinemática", "Movimento Uniforme").Resolver(opcao, unidade, valores));
 
         [Theory]
-        [InlineData("Aceleração", "Km/s²", 0.002, "Variação da velocidade=36 Km/h", "Intervalo de tempo=5 s")]
+        [InlineData("Aceleração", "Km/h²", 25920, "Variação da velocidade=36 Km/h", "Intervalo de tempo=5 s")]
         [InlineData("Variação da velocidade", "Km/h", 216, "Aceleração=0,002 Km/s²", "Intervalo de tempo=0,5 min")]
         [InlineData("Intervalo de tempo", "min", 1, "Aceleração=0,001 Km/s²", "Variação da velocidade=216 Km/h")]
         public void AceleracaoMedia(string opcao, string unidade, double esperado, params string[] valores) =>
