@@ -1,7 +1,6 @@
 // Stand-in for the screen of a phone: shows the page on top of the app's navigation stack as text
 // and acts on it as a user's taps and typing would. Only what the app's pages use.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
