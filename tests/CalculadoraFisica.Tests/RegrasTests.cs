@@ -126,8 +126,7 @@ namespace CalculadoraFisica.Tests
                 var resultado = itens[1].texto.StartsWith("picker:") ? Picker(itens[1].texto) : ("", new string[0]);
 
                 tela.Opcao(opcoes.First(o => o != opcao));
-                int rotulo = System.Array.IndexOf(tela.Linhas, opcao);
-                var entrada = tela.Itens(rotulo).Skip(2).FirstOrDefault();
+                var entrada = tela.Itens(tela.Rotulo(opcao)).Skip(2).FirstOrDefault();
                 var unidades = entrada.texto != null && entrada.texto.StartsWith("picker:") ? Picker(entrada.texto) : ("", new string[0]);
                 Assert.Equal(unidades.Item1, resultado.Item1);
                 Assert.Equal(unidades.Item2, resultado.Item2);

@@ -19,9 +19,15 @@ namespace CalculadoraFisica.Tests
 
         private readonly TextScreen screen;
 
-        public string Texto { get; private set; }
+        private string texto;
 
-        public string[] Linhas => Texto.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+        public string Texto
+        {
+            get { return texto; }
+            private set { texto = value; Linhas = value.Split('\n').Select(l => l.TrimEnd('\r')).ToArray(); }
+        }
+
+        public string[] Linhas { get; private set; }
 
         public Tela()
         {
@@ -59,7 +65,7 @@ namespace CalculadoraFisica.Tests
             Linhas.Skip(de + 1).Select(l => Regex.Match(l, @"^\[(\d+)\] (.*)$")).Where(m => m.Success)
                 .Select(m => (int.Parse(m.Groups[1].Value), m.Groups[2].Value)).ToArray();
 
-        private int Rotulo(string rotulo)
+        public int Rotulo(string rotulo)
         {
             int i = Array.IndexOf(Linhas, rotulo);
             Assert.True(i >= 0, "no label " + rotulo + " in\n" + Texto);
@@ -79,8 +85,6 @@ namespace CalculadoraFisica.Tests
         public Tela Unidade(string rotulo, string unidade) => Comando(Numero(t => t.StartsWith("picker:"), Rotulo(rotulo)) + " " + unidade);
 
         public Tela Inverta(string rotulo) => Comando(Numero(t => t == "[+/-]", Rotulo(rotulo)).ToString());
-
-        public string Entrada(string rotulo) => Itens(Rotulo(rotulo)).First(i => i.texto.StartsWith("entry:")).texto.Substring(7);
 
         /// <summary>
         /// Picks the option and the result unit (none where null), types each "Rótulo=valor unidade",
