@@ -260,7 +260,13 @@ namespace CalculadoraFisica.ViewModel
 
                 // Torricelli: v² = v0² + 2·a·d, with every input first scaled to m/s, m/s² and m.
                 // Example: v0 = 3, a = 2, d = 4 gives v = √(9 + 16) = 5 m/s.
-                torri.velocidade = Math.Sqrt(Math.Pow((double)(torri.velocidadeInicial * fatorVelIni), 2) + (2 * (double)(torri.aceleracao * fatorVelFinal)) * (double)(torri.distancia * fatorDistFinal));
+                double radicando = Math.Pow((double)(torri.velocidadeInicial * fatorVelIni), 2) + (2 * (double)(torri.aceleracao * fatorVelFinal)) * (double)(torri.distancia * fatorDistFinal);
+                // A negative radicand has no real square root, so only the alert is shown.
+                if (radicando < 0) {
+                    Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error", Constantes.errorRaizes, "OK");
+                    return;
+                }
+                torri.velocidade = Math.Sqrt(radicando);
                 // The solved value stays in SI on torri. Only the displayed text is scaled into
                 // unResultado and formatted with ten decimals in the current culture.
                 resultado = ((double)(torri.velocidade * fatorResultadoFinal)).ToString("N10");
@@ -274,7 +280,12 @@ namespace CalculadoraFisica.ViewModel
                 double fatorResultadoFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s" && f.unidadeFinal == unResultado).fatorConversao;
 
                 // v0 = √(v² − 2·a·d). With v = 5, a = 2, d = 4 this gives √(25 − 16) = 3 m/s.
-                torri.velocidadeInicial = Math.Sqrt(Math.Pow((double)(torri.velocidade * fatorVelFinal1), 2) - (2 * (double)(torri.aceleracao * fatorVelFinal)) * (double)(torri.distancia * fatorDistFinal));
+                double radicando = Math.Pow((double)(torri.velocidade * fatorVelFinal1), 2) - (2 * (double)(torri.aceleracao * fatorVelFinal)) * (double)(torri.distancia * fatorDistFinal);
+                if (radicando < 0) {
+                    Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error", Constantes.errorRaizes, "OK");
+                    return;
+                }
+                torri.velocidadeInicial = Math.Sqrt(radicando);
                 resultado = ((double)(torri.velocidadeInicial * fatorResultadoFinal)).ToString("N10");
                 visResu = "True";
 

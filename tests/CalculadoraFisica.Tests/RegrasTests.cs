@@ -80,6 +80,7 @@ namespace CalculadoraFisica.Tests
         [Theory]
         [InlineData("Dinâmica", "Energia Cinética", "Velocidade", "Energia cinética", "Energia cinética=0,1 KJ", "Massa=2000 g")]
         [InlineData("Eletrodinâmica", "Lei de Joule", "Corrente elétrica", "Quantidade de calor", "Quantidade de calor=2,4 KJ", "Resistência elétrica=0,01 kΩ", "Intervalo de tempo=1 min")]
+        [InlineData("Cinemática", "Equação de Torricelli", "Velocidade", "Aceleração", "Velocidade inicial=10,8 Km/h", "Aceleração=2", "Distância=400 cm")]
         [InlineData("Cinemática", "Função Horária da Posição", "Tempo", "Aceleração", "Posição=0,024 Km", "Posição inicial=0 m", "Velocidade inicial=7,2 Km/h", "Aceleração=0,004 Km/s²")]
         public void NegativeRadicandAlerts(string grupo, string formula, string opcao, string negativo, params string[] valores) =>
             Assert.Equal(ErroRaiz, Tela.Abrir(grupo, formula).Preencha(opcao, null, valores).Inverta(negativo).Calcule());
