@@ -142,7 +142,7 @@ namespace CalculadoraFisica
              new FatorConversao(){unidadeInicial = "N", unidadeFinal="N", fatorConversao = 1},
              new FatorConversao(){unidadeInicial = "Kgf", unidadeFinal="N", fatorConversao = 9.81},
              new FatorConversao(){unidadeInicial = "kN", unidadeFinal="N", fatorConversao = 1000},
-             new FatorConversao(){unidadeInicial = "N", unidadeFinal="Kgf", fatorConversao = (double)1/9.81},
+             new FatorConversao(){unidadeInicial = "N", unidadeFinal="Kgf", fatorConversao = 1/9.81},
              new FatorConversao(){unidadeInicial = "N", unidadeFinal="kN", fatorConversao = 0.001},
 
              new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="N/m", fatorConversao = 1},
@@ -153,7 +153,7 @@ namespace CalculadoraFisica
              new FatorConversao(){unidadeInicial = "Kgf/Km", unidadeFinal="N/m", fatorConversao = 0.00981},
              new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="N/cm", fatorConversao = 0.01},
              new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="N/Km", fatorConversao = 1000},
-             new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="Kgf/m", fatorConversao = (double)1/9.81},
+             new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="Kgf/m", fatorConversao = 1/9.81},
              new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="Kgf/cm", fatorConversao = 0.001019367991845056},
              new FatorConversao(){unidadeInicial = "N/m", unidadeFinal="Kgf/Km", fatorConversao = 101.9367991845056},
 
@@ -161,13 +161,13 @@ namespace CalculadoraFisica
              new FatorConversao(){unidadeInicial = "g/cm³", unidadeFinal="Kg/m³", fatorConversao = 1000},
              new FatorConversao(){unidadeInicial = "g/l", unidadeFinal="Kg/m³", fatorConversao = 1},
              new FatorConversao(){unidadeInicial = "g/m³", unidadeFinal="Kg/m³", fatorConversao = 0.001},
-             new FatorConversao(){unidadeInicial = "Kg/m³", unidadeFinal="g/cm³", fatorConversao = (double)1/(double)1000},
+             new FatorConversao(){unidadeInicial = "Kg/m³", unidadeFinal="g/cm³", fatorConversao = (double)1/1000},
              new FatorConversao(){unidadeInicial = "Kg/m³", unidadeFinal="g/l", fatorConversao = 1},
              new FatorConversao(){unidadeInicial = "Kg/m³", unidadeFinal="g/m³", fatorConversao = 1000},
 
              new FatorConversao(){unidadeInicial = "m³", unidadeFinal="m³", fatorConversao = 1},
-             new FatorConversao(){unidadeInicial = "cm³", unidadeFinal="m³", fatorConversao = (double)1/(double)1000000},
-             new FatorConversao(){unidadeInicial = "l", unidadeFinal="m³", fatorConversao = (double)1/(double)1000},
+             new FatorConversao(){unidadeInicial = "cm³", unidadeFinal="m³", fatorConversao = (double)1/1000000},
+             new FatorConversao(){unidadeInicial = "l", unidadeFinal="m³", fatorConversao = (double)1/1000},
              new FatorConversao(){unidadeInicial = "m³", unidadeFinal="cm³", fatorConversao = 1000000},
              new FatorConversao(){unidadeInicial = "m³", unidadeFinal="l", fatorConversao = 1000},
 

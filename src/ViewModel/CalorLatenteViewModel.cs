@@ -40,7 +40,7 @@ namespace CalculadoraFisica.ViewModel
         {
             // Option names are read once here in the current Multilingual culture; a later
             // language change does not rename them.
-            ResourceManager rm = new ResourceManager("CalculadoraFisica.AppResources", IntrospectionExtensions.GetTypeInfo(typeof(TranslateExtension)).Assembly);
+            ResourceManager rm = new ResourceManager("CalculadoraFisica.AppResources", typeof(TranslateExtension).GetTypeInfo().Assembly);
             CultureInfo ci = CrossMultilingual.Current.CurrentCultureInfo;
             lstOpcoes = new List<Opcoes>();
             // These Valor strings are what Calcular compares against.

@@ -80,7 +80,7 @@ namespace CalculadoraFisica.ViewModel
                 // kept.
                 if (value != null)
                 {
-                    _unResultado = (String)value;
+                    _unResultado = value;
                     RaisePropertyChange("unResultado");
                 }
             }

@@ -276,7 +276,7 @@ namespace CalculadoraFisica.ViewModel
                     // I = V / R: 12 V over 24 Ω gives 0.5 A.
                     rest.corrente = ((rest.tensao * fatTensao) / (rest.resistencia * fatResis));
                     var res = (double)rest.corrente * fatCorre;
-                    resultado = ((double)res).ToString("N10");
+                    resultado = res.ToString("N10");
                     visResu = "True";
                 }
 

@@ -1,25 +1,31 @@
+using System;
+using System.Collections.Generic;
+using CalculadoraFisica.Models;
+using CalculadoraFisica.ViewModel;
+using Xamarin.Forms;
+
 namespace CalculadoraFisica.Views {
     
     
-    public partial class PotenciaView : global::Xamarin.Forms.ContentPage {
+    public partial class PotenciaView : ContentPage {
         
-        public CalculadoraFisica.ViewModel.PotenciaViewModel vm;
+        public PotenciaViewModel vm;
         
         /// <summary>
         /// The view model is created after InitializeComponent and then set as BindingContext, so
         /// the XAML bindings resolve against it.
         /// </summary>
         public PotenciaView() {
-            this.InitializeComponent();
-            vm = new CalculadoraFisica.ViewModel.PotenciaViewModel();
-            base.BindingContext = vm;
+            InitializeComponent();
+            vm = new PotenciaViewModel();
+            BindingContext = vm;
         }
         
-        public void MenosMais_OnClicked(object sender, System.EventArgs e)
+        public void MenosMais_OnClicked(object sender, EventArgs e)
         {
             // ClassId on each [+/-] button picks the field to negate: 0 potencia, 1 resistencia, 2
             // corrente. Any other value negates nothing.
-            int id = System.Convert.ToInt32(((Xamarin.Forms.Element)(Xamarin.Forms.Button)sender).ClassId);
+            int id = Convert.ToInt32(((Button)sender).ClassId);
 
             switch (id)
             {
@@ -45,14 +51,14 @@ namespace CalculadoraFisica.Views {
             vm.pot = p;
         }
 
-        public void Calcular_OnClicked(object sender, System.EventArgs e)
+        public void Calcular_OnClicked(object sender, EventArgs e)
         {
             vm.Calcular();
         }
 
-        public void AlterarOpcao(object sender, System.EventArgs e)
+        public void AlterarOpcao(object sender, EventArgs e)
         {
-            var opcao = (Models.Opcoes)((Xamarin.Forms.Picker)sender).SelectedItem;
+            var opcao = (Opcoes)((Picker)sender).SelectedItem;
 
             // Valor "0" hides every input and clears all fields. "1" to "3" pick the unknown: that
             // field becomes null and hidden, the other two start at 0, and the result unit list
@@ -69,7 +75,7 @@ namespace CalculadoraFisica.Views {
                 vm.pot.corrente = null;
                 // Self-assignment is meant to make bindings re-read the nulled and zeroed fields.
                 vm.pot = vm.pot;
-                vm.lstUnResu = new System.Collections.Generic.List<string>();
+                vm.lstUnResu = new List<string>();
                 vm.unResultado = "";
             }
 

@@ -101,7 +101,7 @@ namespace CalculadoraFisica.ViewModel.Dinamica
                 // kept.
                 if (value != null)
                 {
-                    _unResultado = (String)value;
+                    _unResultado = value;
                     RaisePropertyChange("unResultado");
                 }
             }
