@@ -213,10 +213,10 @@ namespace CalculadoraFisica.ViewModel
             {
                 double fatorJ = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "J" && f.unidadeFinal == unResultado).fatorConversao;
                 double fatorMassa = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == cLat.unMassa && f.unidadeFinal == "Kg").fatorConversao;
-                double FatorCalor = Constantes.fatores.FirstOrDefault(f =>
+                double fatorCalorLatente = Constantes.fatores.FirstOrDefault(f =>
                     f.unidadeInicial == cLat.unCalorLatente && f.unidadeFinal == "J/Kg").fatorConversao;
                 // For example, 2 Kg at 334000 J/Kg gives 668000 J before the output factor.
-                cLat.calor = ((cLat.massa * fatorMassa) * (cLat.calorTroca * FatorCalor));
+                cLat.calor = ((cLat.massa * fatorMassa) * (cLat.calorTroca * fatorCalorLatente));
                 // N10 gives ten decimals with the current culture's separators.
                 resultado = ((double)(cLat.calor * fatorJ)).ToString("N10");
                 visResu = "True";
@@ -252,10 +252,10 @@ namespace CalculadoraFisica.ViewModel
                 {
                     double fatorJ = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == cLat.unCalor && f.unidadeFinal == "J").fatorConversao;
                     double fatorMassa = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == cLat.unMassa && f.unidadeFinal == "Kg").fatorConversao;
-                    double FatorCalor = Constantes.fatores.FirstOrDefault(f =>
+                    double fatorCalorLatente = Constantes.fatores.FirstOrDefault(f =>
                         f.unidadeInicial == "J/Kg" && f.unidadeFinal == unResultado).fatorConversao;
                     cLat.calorTroca = ((cLat.calor * fatorJ) / (cLat.massa * fatorMassa));
-                    resultado = ((double)(cLat.calorTroca * FatorCalor)).ToString("N10");
+                    resultado = ((double)(cLat.calorTroca * fatorCalorLatente)).ToString("N10");
                     visResu = "True";
                 }
             }

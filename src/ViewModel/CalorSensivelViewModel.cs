@@ -279,11 +279,11 @@ namespace CalculadoraFisica.ViewModel
                 }
             }
             //para atualizar os valores e imagem
-            CalorSensivel cMError = cSen;
+            CalorSensivel cSenTemp = cSen;
             // Swapping cSen out and back raises PropertyChanged for cSen twice, so bindings on its
             // members re-read the computed value and the image.
             cSen = new CalorSensivel();
-            cSen = cMError;
+            cSen = cSenTemp;
         }
     }
 }

@@ -341,11 +341,11 @@ namespace CalculadoraFisica.ViewModel
                 // Constantes.fatores needs a same-unit pair too, such as "N" to "N", whenever the
                 // user keeps a base unit. This factor converts the computed newtons into
                 // unResultado.
-                double unGrav = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "N" && f.unidadeFinal == this.unResultado).fatorConversao;
+                double unEmpu = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "N" && f.unidadeFinal == this.unResultado).fatorConversao;
 
                 double unDens = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == this.emp.unDensidade && f.unidadeFinal == "Kg/m³").fatorConversao;
 
-                double unGrav1 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == this.emp.unGravidade && f.unidadeFinal == "m/s²").fatorConversao;
+                double unGrav = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == this.emp.unGravidade && f.unidadeFinal == "m/s²").fatorConversao;
 
                 double unVolu = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == this.emp.unVolume && f.unidadeFinal == "m³").fatorConversao;
 
@@ -354,12 +354,12 @@ namespace CalculadoraFisica.ViewModel
                 double? valorDens = this.emp.densidade * unDens;
 
 
-                double? valorGrav = this.emp.gravidade * unGrav1;
+                double? valorGrav = this.emp.gravidade * unGrav;
 
                 this.emp.empuxo = valorDens * valorGrav * (this.emp.volumeDeslocado * unVolu);
 
 
-                double? valorEmp = this.emp.empuxo * unGrav;
+                double? valorEmp = this.emp.empuxo * unEmpu;
 
                 // "N10" gives ten decimal places with group separators in the current culture.
                 resultado = valorEmp.Value.ToString("N10");

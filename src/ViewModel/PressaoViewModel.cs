@@ -255,8 +255,7 @@ namespace CalculadoraFisica.ViewModel
                 press.pressao = ((press.densidade * fatorConvDen) * (press.gravidade * fatorConvGra)) * (press.altura * fatorConvAlt);
                 // "N10" uses the current culture's group separator and ten decimals, e.g. 98000
                 // shows as "98,000.0000000000" under en-US.
-                resultado = ((double)(press.
-                    pressao * fatorConvPre)).ToString("N10");
+                resultado = ((double)(press.pressao * fatorConvPre)).ToString("N10");
                 visResu = "True";
             }
             //caculo de densidade
@@ -270,19 +269,16 @@ namespace CalculadoraFisica.ViewModel
                 }
                 else
                 {
-                    double fatorConv1 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == press.unPressao && f.unidadeFinal == "Pa").fatorConversao;
-                    double fatorConv2 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "Kg/m³" && f.unidadeFinal == unResultado).fatorConversao;
-                    double fatorConv3 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == press.unGravidade && f.unidadeFinal == "m/s²").fatorConversao;
-                    double fatorConv4 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == press.unAltura && f.unidadeFinal == "m").fatorConversao;
+                    double fatorConvPre = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == press.unPressao && f.unidadeFinal == "Pa").fatorConversao;
+                    double fatorConvDen = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "Kg/m³" && f.unidadeFinal == unResultado).fatorConversao;
+                    double fatorConvGra = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == press.unGravidade && f.unidadeFinal == "m/s²").fatorConversao;
+                    double fatorConvAlt = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == press.unAltura && f.unidadeFinal == "m").fatorConversao;
 
 
                     // ρ = p / (g·h), e.g. 98000 Pa / (9.8 m/s² × 10 m) = 1000 Kg/m³. The result
                     // overwrites the density the user typed.
-                    press.
-                        densidade = (press.
-                        pressao * fatorConv1) / ((press.gravidade * fatorConv3) * (press.altura * fatorConv4));
-                    resultado = ((double)(press.
-                        densidade * fatorConv2)).ToString("N10");
+                    press.densidade = (press.pressao * fatorConvPre) / ((press.gravidade * fatorConvGra) * (press.altura * fatorConvAlt));
+                    resultado = ((double)(press.densidade * fatorConvDen)).ToString("N10");
                     visResu = "True";
                 }
             }

@@ -209,13 +209,13 @@ namespace CalculadoraFisica.ViewModel
             // No zero check here, because this formula only multiplies.
             if (tipo.Valor == "2")
             {                
-                double fatorMeio = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s" && f.unidadeFinal == unResultado).fatorConversao;
-                double fatorVaco = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == refra.unVeloMeio && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVaco = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s" && f.unidadeFinal == unResultado).fatorConversao;
+                double fatorMeio = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == refra.unVeloMeio && f.unidadeFinal == "m/s").fatorConversao;
 
                 // refra.veloVacuo is stored before the conversion to unResultado. Only the shown
                 // text is in the chosen unit.
-                refra.veloVacuo = (refra.indice) * (refra.veloMeio * fatorVaco);
-                resultado = ((double)(refra.veloVacuo * fatorMeio)).ToString("N10");
+                refra.veloVacuo = (refra.indice) * (refra.veloMeio * fatorMeio);
+                resultado = ((double)(refra.veloVacuo * fatorVaco)).ToString("N10");
                
                 visResu = "True";
             }

@@ -252,7 +252,7 @@ namespace CalculadoraFisica.ViewModel
                 // Each unit pair looked up here and below must exist in Constantes.fatores. The
                 // factors scale the entered units to SI, and the last one scales from SI into the
                 // unit picked for the result.
-                double fatorVelFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unAceleracao && f.unidadeFinal == "m/s²").fatorConversao;
+                double fatorAceFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unAceleracao && f.unidadeFinal == "m/s²").fatorConversao;
                 double fatorDistFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unDistancia && f.unidadeFinal == "m").fatorConversao;
                 double fatorResultadoFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s" && f.unidadeFinal == unResultado).fatorConversao;
 
@@ -260,7 +260,7 @@ namespace CalculadoraFisica.ViewModel
 
                 // Torricelli: v² = v0² + 2·a·d, with every input first scaled to m/s, m/s² and m.
                 // Example: v0 = 3, a = 2, d = 4 gives v = √(9 + 16) = 5 m/s.
-                double radicando = Math.Pow((double)(torri.velocidadeInicial * fatorVelIni), 2) + (2 * (double)(torri.aceleracao * fatorVelFinal)) * (double)(torri.distancia * fatorDistFinal);
+                double radicando = Math.Pow((double)(torri.velocidadeInicial * fatorVelIni), 2) + (2 * (double)(torri.aceleracao * fatorAceFinal)) * (double)(torri.distancia * fatorDistFinal);
                 // A negative radicand has no real square root, so only the alert is shown.
                 if (radicando < 0) {
                     Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error", Constantes.errorRaizes, "OK");
@@ -273,14 +273,14 @@ namespace CalculadoraFisica.ViewModel
                 visResu = "True";
             }
             if (tipo.Valor == "2") {
-                double fatorVelFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unAceleracao && f.unidadeFinal == "m/s²").fatorConversao;
+                double fatorAceFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unAceleracao && f.unidadeFinal == "m/s²").fatorConversao;
                 double fatorDistFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unDistancia && f.unidadeFinal == "m").fatorConversao;
 
-                double fatorVelFinal1 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidade && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVelFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidade && f.unidadeFinal == "m/s").fatorConversao;
                 double fatorResultadoFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s" && f.unidadeFinal == unResultado).fatorConversao;
 
                 // v0 = √(v² − 2·a·d). With v = 5, a = 2, d = 4 this gives √(25 − 16) = 3 m/s.
-                double radicando = Math.Pow((double)(torri.velocidade * fatorVelFinal1), 2) - (2 * (double)(torri.aceleracao * fatorVelFinal)) * (double)(torri.distancia * fatorDistFinal);
+                double radicando = Math.Pow((double)(torri.velocidade * fatorVelFinal), 2) - (2 * (double)(torri.aceleracao * fatorAceFinal)) * (double)(torri.distancia * fatorDistFinal);
                 if (radicando < 0) {
                     Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Error", Constantes.errorRaizes, "OK");
                     return;
@@ -299,11 +299,11 @@ namespace CalculadoraFisica.ViewModel
                 double fatorAceFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m/s²" && f.unidadeFinal == unResultado).fatorConversao;
                 double fatorDistFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unDistancia && f.unidadeFinal == "m").fatorConversao;
 
-                double fatorVelFinal1 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidade && f.unidadeFinal == "m/s").fatorConversao;
-                double fatorVelFinal11 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidadeIni && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVelFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidade && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVelIni = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidadeIni && f.unidadeFinal == "m/s").fatorConversao;
 
                 // a = (v² − v0²) / (2·d). With v = 5, v0 = 3, d = 4 this gives 16 / 8 = 2 m/s².
-                torri.aceleracao = ((Math.Pow((double)(torri.velocidade * fatorVelFinal1), 2) - Math.Pow((double)(torri.velocidadeInicial * fatorVelFinal11), 2)) / (2 * (double)(torri.distancia * fatorDistFinal)));
+                torri.aceleracao = ((Math.Pow((double)(torri.velocidade * fatorVelFinal), 2) - Math.Pow((double)(torri.velocidadeInicial * fatorVelIni), 2)) / (2 * (double)(torri.distancia * fatorDistFinal)));
                 resultado = ((double)(torri.aceleracao * fatorAceFinal)).ToString("N10");
                 visResu = "True";
             }
@@ -319,11 +319,11 @@ namespace CalculadoraFisica.ViewModel
                 double fatorAceFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unAceleracao && f.unidadeFinal == "m/s²").fatorConversao;
                 double fatorDistFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao;
 
-                double fatorVelFinal1 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidade && f.unidadeFinal == "m/s").fatorConversao;
-                double fatorVelFinal11 = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidadeIni && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVelFinal = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidade && f.unidadeFinal == "m/s").fatorConversao;
+                double fatorVelIni = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == torri.unVelocidadeIni && f.unidadeFinal == "m/s").fatorConversao;
 
                 // d = (v² − v0²) / (2·a). With v = 5, v0 = 3, a = 2 this gives 16 / 4 = 4 m.
-                torri.distancia = ((Math.Pow((double)(torri.velocidade * fatorVelFinal1), 2) - Math.Pow((double)(torri.velocidadeInicial * fatorVelFinal11), 2)) / (2 * (double)(torri.aceleracao * fatorAceFinal)));
+                torri.distancia = ((Math.Pow((double)(torri.velocidade * fatorVelFinal), 2) - Math.Pow((double)(torri.velocidadeInicial * fatorVelIni), 2)) / (2 * (double)(torri.aceleracao * fatorAceFinal)));
                 resultado = ((double)(torri.distancia * fatorDistFinal)).ToString("N10");
                 visResu = "True";
             }

@@ -232,13 +232,13 @@ namespace CalculadoraFisica.ViewModel.Dinamica
                 }
                 else
                 {
-                    double fatorX = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == forca.unForca && f.unidadeFinal == "N").fatorConversao;
+                    double fatorForca = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == forca.unForca && f.unidadeFinal == "N").fatorConversao;
                     double fatorCte = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "N/m" && f.unidadeFinal == unResultado).fatorConversao;
                     double fatorElog = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == forca.unElongacao && f.unidadeFinal == "m").fatorConversao;
 
                     // For example, 10 N over 0.05 m gives 200 N/m. forca.constElastica keeps this
                     // N/m value, not the converted one.
-                    forca.constElastica = ((forca.forca * fatorX) /
+                    forca.constElastica = ((forca.forca * fatorForca) /
                                           (forca.elongacao * fatorElog));
                     decimal cte = (decimal)(forca.constElastica * fatorCte);
                     resultado = cte.ToString("N10");
@@ -257,14 +257,14 @@ namespace CalculadoraFisica.ViewModel.Dinamica
                 }
                 else
                 {
-                    double fatorX = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == forca.unForca && f.unidadeFinal == "N").fatorConversao;
+                    double fatorForca = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == forca.unForca && f.unidadeFinal == "N").fatorConversao;
                     double fatorCte = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == forca.unConstante && f.unidadeFinal == "N/m").fatorConversao;
                     // Unlike in the force case, fatorElog here converts from m to the output unit.
                     double fatorElog = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao;
 
                     // For example, 10 N over 200 N/m gives 0.05 m. forca.elongacao keeps this
                     // value in metres.
-                    forca.elongacao = ((forca.forca * fatorX) /
+                    forca.elongacao = ((forca.forca * fatorForca) /
                                           (forca.constElastica * fatorCte));
                     resultado = ((decimal)(forca.elongacao * fatorElog)).ToString("N10");
                     
