@@ -274,13 +274,13 @@ namespace CalculadoraFisica.ViewModel
                 double? posicaoInicialConv = mvuHorario.posicaoInicial * facPosicaoIni;
                 double? velocidadeInicialConv = mvuHorario.velocidadeInicial * facVelocidade;
                 double? tempoConv = mvuHorario.tempo * facTempo;
-                double? a1 = posicaoInicialConv + velocidadeInicialConv * tempoConv;
+                double? semAceleracao = posicaoInicialConv + velocidadeInicialConv * tempoConv;
 
                 double? aceleracaoConv = mvuHorario.aceleracao * facAceleracao;
-                double? a2 = (aceleracaoConv * Math.Pow((double)(mvuHorario.tempo * facTempo), 2)) / 2;
+                double? termoAceleracao = (aceleracaoConv * Math.Pow((double)(mvuHorario.tempo * facTempo), 2)) / 2;
 
                 // Example: s0 = 0 m, v0 = 2 m/s, t = 3 s, a = 4 m/s² gives 0 + 6 + 18 = 24 m.
-                mvuHorario.posicao = a1 + a2;
+                mvuHorario.posicao = semAceleracao + termoAceleracao;
 
                 // N10 formats with ten decimals in the current culture.
                 resultado = ((double)(mvuHorario.posicao * facPosicao)).ToString("N10");
@@ -298,14 +298,14 @@ namespace CalculadoraFisica.ViewModel
                 double? posicaoConv = mvuHorario.posicao * facPosicao;
                 double? velocidadeInicialConv = mvuHorario.velocidadeInicial * facVelocidade;
                 double? tempoConv = mvuHorario.tempo * facTempo;
-                double? a1 = posicaoConv - (velocidadeInicialConv * tempoConv);
+                double? semVelocidadeInicial = posicaoConv - (velocidadeInicialConv * tempoConv);
 
                 double? aceleracaoConv = mvuHorario.aceleracao * facAceleracao;
-                double? a2 = ((aceleracaoConv * Math.Pow((double)(mvuHorario.tempo * facTempo), 2)) / 2);
+                double? termoAceleracao = ((aceleracaoConv * Math.Pow((double)(mvuHorario.tempo * facTempo), 2)) / 2);
 
                 // s0 = s − v0·t − a·t²/2. With s = 24 m, v0 = 2, t = 3, a = 4, this gives 24 − 6 −
                 // 18 = 0 m.
-                mvuHorario.posicaoInicial = a1 - a2;
+                mvuHorario.posicaoInicial = semVelocidadeInicial - termoAceleracao;
 
                 resultado = ((double)(mvuHorario.posicaoInicial * facPosicaoIni)).ToString("N10");
                 visResu = "True";
@@ -329,16 +329,16 @@ namespace CalculadoraFisica.ViewModel
 
                     double? posicaoConv = mvuHorario.posicao * facPosicao;
                     double? posicaoInicialConv = mvuHorario.posicaoInicial * facPosicaoIni;
-                    double? a1 = posicaoConv - posicaoInicialConv;
+                    double? deslocamento = posicaoConv - posicaoInicialConv;
 
                     double? aceleracaoConv = mvuHorario.aceleracao * facAceleracao;
-                    double? a2 = ((aceleracaoConv * Math.Pow((double)(mvuHorario.tempo * facTempo), 2)) / 2);
+                    double? termoAceleracao = ((aceleracaoConv * Math.Pow((double)(mvuHorario.tempo * facTempo), 2)) / 2);
 
-                    double? a3 = a1 - a2;
-                    double? a4 = mvuHorario.tempo * facTempo;
+                    double? numerador = deslocamento - termoAceleracao;
+                    double? tempoConv = mvuHorario.tempo * facTempo;
                     // v0 = (s − s0 − a·t²/2) / t. With s = 24, s0 = 0, a = 4, t = 3, this gives
                     // (24 − 18) / 3 = 2 m/s.
-                    mvuHorario.velocidadeInicial = a3 / a4;
+                    mvuHorario.velocidadeInicial = numerador / tempoConv;
 
                     resultado = ((double)(mvuHorario.velocidadeInicial * facVelocidadeIni)).ToString("N10");
                     visResu = "True";
@@ -363,13 +363,13 @@ namespace CalculadoraFisica.ViewModel
 
                     double? posicaoConv = mvuHorario.posicao * facPosicao;
                     double? posicaoInicialConv = mvuHorario.posicaoInicial * facPosicaoIni;
-                    double? sobrepos = posicaoConv - posicaoInicialConv;
+                    double? deslocamento = posicaoConv - posicaoInicialConv;
 
                     double? velocidadeInicialConv = mvuHorario.velocidadeInicial * facVelocidade;
                     double? tempoConv = mvuHorario.tempo * facTempo;
-                    double? velocidainiXtemp = velocidadeInicialConv * tempoConv;
+                    double? velocidadeIniXtempo = velocidadeInicialConv * tempoConv;
 
-                    double? numerador = 2 * (sobrepos - velocidainiXtemp);
+                    double? numerador = 2 * (deslocamento - velocidadeIniXtempo);
                     double denominador = Math.Pow((double)(mvuHorario.tempo * facTempo), 2);
                     // a = 2·(s − s0 − v0·t) / t². With s = 24, s0 = 0, v0 = 2, t = 3, this gives
                     // 2·18 / 9 = 4 m/s².
@@ -417,19 +417,19 @@ namespace CalculadoraFisica.ViewModel
                     }
                 }
 
-                // The quadratic form is (a/2)·t² + v0·t + (s0 − s) = 0. a2, a4 and a3 are its
-                // coefficients, in base units.
-                double? a2 = mvuHorario.aceleracao * facAceleracao / 2;
+                // The quadratic form is (a/2)·t² + v0·t + (s0 − s) = 0. coefA, coefB and coefC are
+                // its coefficients, in base units.
+                double? coefA = mvuHorario.aceleracao * facAceleracao / 2;
 
-                double? a4 = mvuHorario.velocidadeInicial * facVelocidade;
+                double? coefB = mvuHorario.velocidadeInicial * facVelocidade;
 
-                double? posicaoini = mvuHorario.posicaoInicial * facPosicaoIni;
+                double? posicaoInicialConv = mvuHorario.posicaoInicial * facPosicaoIni;
 
-                double? a5 = mvuHorario.posicao * facPosicao;
-                double? a3 = posicaoini - a5;
+                double? posicaoConv = mvuHorario.posicao * facPosicao;
+                double? coefC = posicaoInicialConv - posicaoConv;
 
                 // Discriminant v0² − 4·(a/2)·(s0 − s).
-                double? deltaQuad = Math.Pow((double)(a4), 2) - (4 * a2) * a3;
+                double? deltaQuad = Math.Pow((double)coefB, 2) - (4 * coefA) * coefC;
 
                 double t1, t2;
 
@@ -444,18 +444,18 @@ namespace CalculadoraFisica.ViewModel
                 {
                     // Double root. The format is N6 here and in the two-root case, against N10 in
                     // the other branches.
-                    t1 = (-(double)a4 / (2 * (double)a2));
+                    t1 = (-(double)coefB / (2 * (double)coefA));
                     resultado = (t1 * facTempo).ToString("N6");
                     visResu = "True";
                     return;
                 }
 
                 // t1 takes +√Δ and t2 takes −√Δ. Both roots are shown, negative ones included.
-                // Example: a = 4, v0 = 2, s0 = 0, s = 24 gives a2 = 2, a3 = −24 and Δ = 4 + 192 =
-                // 196. Then t1 = (−2 + 14) / 4 = 3 s and t2 = (−2 − 14) / 4 = −4 s.
-                t1 = ((-(double)a4 + System.Math.Sqrt((double)(deltaQuad))) / (2 * (double)a2));
+                // Example: a = 4, v0 = 2, s0 = 0, s = 24 gives coefA = 2, coefC = −24 and Δ = 4 +
+                // 192 = 196. Then t1 = (−2 + 14) / 4 = 3 s and t2 = (−2 − 14) / 4 = −4 s.
+                t1 = ((-(double)coefB + System.Math.Sqrt((double)(deltaQuad))) / (2 * (double)coefA));
 
-                t2 = ((-(double)a4 - System.Math.Sqrt((double)(deltaQuad))) / (2 * (double)a2));
+                t2 = ((-(double)coefB - System.Math.Sqrt((double)(deltaQuad))) / (2 * (double)coefA));
 
                 resultado = "t1=" + (t1 * facTempo).ToString("N6") + " t2=" + (t2 * facTempo).ToString("N6");
                 visResu = "True";
