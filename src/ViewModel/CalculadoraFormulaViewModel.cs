@@ -17,9 +17,8 @@ namespace CalculadoraFisica.ViewModel
             // The assembly holding TranslateExtension is used so the ResourceManager reads the
             // same embedded AppResources that XAML translations use; a different assembly would
             // fail to find the resources.
-            var aassay = typeof(TranslateExtension).GetTypeInfo().Assembly;
             var resourceManager = new System.Resources.ResourceManager("CalculadoraFisica.AppResources",
-            aassay);
+            typeof(TranslateExtension).GetTypeInfo().Assembly);
             // Names are resolved once here, so a later language change is not reflected until a
             // new view model is built.
             System.Globalization.CultureInfo ci = CrossMultilingual.Current.CurrentCultureInfo;

@@ -46,11 +46,9 @@ namespace CalculadoraFisica.ViewModel
 
         public EmpuxoViewModel()
         {
-            var textResourcePath = "CalculadoraFisica.AppResources";
-
             // The base name must match the embedded resource in the assembly that holds
             // TranslateExtension; GetString returns null for a missing key.
-            ResourceManager resmgr = new ResourceManager(textResourcePath, typeof(TranslateExtension).GetTypeInfo().Assembly);
+            ResourceManager resmgr = new ResourceManager("CalculadoraFisica.AppResources", typeof(TranslateExtension).GetTypeInfo().Assembly);
 
             var ci = CrossMultilingual.Current.CurrentCultureInfo;
 

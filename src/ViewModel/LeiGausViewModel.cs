@@ -189,17 +189,11 @@ namespace CalculadoraFisica.ViewModel
             }
             if (tipo.Valor == "1")
             {
-                
-                double?  unLente = 3;
-                double? unObjeto = 6;
-                double? unImagem = 8;
-
-
                 // The solved value is in metres, so this factor goes from "m" to the result unit,
                 // while the input factors go from their own unit to "m".
-                unLente = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao;
-                unObjeto = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unObjeto && f.unidadeFinal == "m").fatorConversao;
-                unImagem = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unImagem && f.unidadeFinal == "m").fatorConversao;
+                double? unLente = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao;
+                double? unObjeto = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unObjeto && f.unidadeFinal == "m").fatorConversao;
+                double? unImagem = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unImagem && f.unidadeFinal == "m").fatorConversao;
 
                 // Double division by zero yields infinity rather than throwing, so zero distances
                 // must be rejected here.
@@ -211,12 +205,9 @@ namespace CalculadoraFisica.ViewModel
 
                 // Example: object 30 cm and image 60 cm give 1/0.3 + 1/0.6 = 3.333 + 1.667 = 5, so
                 // f = 0.2 m.
-                double? div1;
-                div1 = 1 / (gaus.distObjeto * unObjeto);
-                double? div2;
-                div2 = 1 / (gaus.distImagem * unImagem);
-                double? div3;
-                div3 = div1 + div2;
+                double? div1 = 1 / (gaus.distObjeto * unObjeto);
+                double? div2 = 1 / (gaus.distImagem * unImagem);
+                double? div3 = div1 + div2;
 
                 // The sum is zero when object and image distances are opposites, as with o = 0.5
                 // and i = -0.5, which would make f infinite.
@@ -244,15 +235,10 @@ namespace CalculadoraFisica.ViewModel
             // so o = 0.3 m.
             if (tipo.Valor == "2")
             {
-
-                double? unLente = 3;
-                double? unObjeto = 6;
-                double? unImagem = 8;
-
                 //Conversão
-                unLente = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unLente && f.unidadeFinal == "m").fatorConversao;
-                unObjeto = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao ;
-                unImagem = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unImagem && f.unidadeFinal == "m").fatorConversao ;
+                double? unLente = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unLente && f.unidadeFinal == "m").fatorConversao;
+                double? unObjeto = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao ;
+                double? unImagem = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unImagem && f.unidadeFinal == "m").fatorConversao ;
 
                 if (gaus.distLente == 0 || gaus.distImagem == 0)
                 {
@@ -264,9 +250,7 @@ namespace CalculadoraFisica.ViewModel
                 var div1 = 1 / (gaus.distLente * unLente);
                 var div2 = 1 / (gaus.distImagem * unImagem);
       
-                double? div3;
-
-                div3 = div1 - div2;
+                double? div3 = div1 - div2;
 
                 // Zero when f equals i, where the object distance would be infinite.
                 if (div3 == 0)
@@ -288,14 +272,9 @@ namespace CalculadoraFisica.ViewModel
             // Rearranged as 1/i = 1/f - 1/o, with the same zero checks as the object case.
             if (tipo.Valor == "3")
             {
-
-                double? unLente = 3;
-                double? unObjeto = 6;
-                double? unImagem = 8;
-
-                unLente = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unLente && f.unidadeFinal == "m").fatorConversao;
-                unObjeto = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unObjeto && f.unidadeFinal == "m").fatorConversao;
-                unImagem = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao;
+                double? unLente = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unLente && f.unidadeFinal == "m").fatorConversao;
+                double? unObjeto = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == gaus.unObjeto && f.unidadeFinal == "m").fatorConversao;
+                double? unImagem = Constantes.fatores.FirstOrDefault(f => f.unidadeInicial == "m" && f.unidadeFinal == unResultado).fatorConversao;
 
                 if (gaus.distLente == 0 || gaus.distObjeto == 0)
                 {

@@ -162,8 +162,7 @@ namespace CalculadoraFisica.ViewModel
             if (tipo.Valor == "1")
             {
 
-                var ang1 = snell.angulo1;
-                double seno = Math.Sin(DegreesToRadians((double)ang1));
+                double seno = Math.Sin(DegreesToRadians((double)snell.angulo1));
                   
 
                 // Only an exactly zero sine is caught, as at 0°; at 180° the sine is about
@@ -177,8 +176,7 @@ namespace CalculadoraFisica.ViewModel
                 {
                     // Example: n2 = 1.5, θ2 = 19.47° and θ1 = 30° give 1.5 × 0.3333 / 0.5 = 1.0.
                     snell.indice1 = snell.indice2 * Math.Sin(DegreesToRadians((double)snell.angulo2)) / seno;
-                    var res = snell.indice1;
-                    resultado = ((double)res).ToString("N10");
+                    resultado = ((double)snell.indice1).ToString("N10");
                     visResu = "True";
                 }
 
@@ -200,8 +198,7 @@ namespace CalculadoraFisica.ViewModel
                     // 1, n2 = 1.5 and θ2 = 19.47° give val = 0.5 and θ1 = 30°.
                     snell.angulo1 = RadiansToDegrees(Math.Asin((double)val));
 
-                    var res = snell.angulo1;
-                    resultado = ((double)res).ToString("N10");
+                    resultado = ((double)snell.angulo1).ToString("N10");
                     visResu = "True";
                 }
 
@@ -209,8 +206,7 @@ namespace CalculadoraFisica.ViewModel
             if (tipo.Valor == "3")
             {
 
-                var ang2 = snell.angulo2;
-                double seno = Math.Sin(DegreesToRadians((double)ang2));
+                double seno = Math.Sin(DegreesToRadians((double)snell.angulo2));
 
                 if (seno == 0)
                 {
@@ -221,8 +217,7 @@ namespace CalculadoraFisica.ViewModel
                     // Same as the index-1 case with the sides swapped; sin θ2 is the divisor, so
                     // θ2 = 0° is rejected.
                     snell.indice2 = (snell.indice1 * Math.Sin(DegreesToRadians((double)snell.angulo1))) / seno;
-                    var res = snell.indice2;
-                    resultado = ((double)res).ToString("N10");
+                    resultado = ((double)snell.indice2).ToString("N10");
                     visResu = "True";
                 }
 
@@ -240,8 +235,7 @@ namespace CalculadoraFisica.ViewModel
                     var val =( snell.indice1 *  Math.Sin(DegreesToRadians((double)snell.angulo1)))/ snell.indice2;
                     snell.angulo2 =RadiansToDegrees( Math.Asin((double)val));
 
-                    var res = snell.angulo2;
-                    resultado = ((double)res).ToString("N10");
+                    resultado = ((double)snell.angulo2).ToString("N10");
                     visResu = "True";
                 }
             }
