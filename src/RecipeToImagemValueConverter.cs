@@ -10,14 +10,15 @@ namespace CalculadoraFisica
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var tile = value as string;
+            var imagem = value as string;
 
-            if (string.IsNullOrEmpty(tile))
+            if (string.IsNullOrEmpty(imagem))
                 return null;
 
-            // The resource id is "{Assembly}.{tile}", so Assembly must hold the assembly's default
-            // namespace prefix, and tile the dotted resource path such as "Images.x.png".
-            return ImageSource.FromResource(($"{Assembly}.{tile}"), typeof(RecipeToImagemValueConverter).Assembly);
+            // The resource id is "{Assembly}.{imagem}": the pages set Assembly to the images'
+            // resource prefix, "CalculadoraFisica.Images", and bind the file name, such as
+            // "Optica.png".
+            return ImageSource.FromResource($"{Assembly}.{imagem}", typeof(RecipeToImagemValueConverter).Assembly);
         }
 
         /// <summary>
