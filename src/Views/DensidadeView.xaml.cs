@@ -19,9 +19,9 @@ namespace CalculadoraFisica.Views
         {
             // ClassId is set in the XAML: 0 for density, 1 for mass, 2 for volume; any other id
             // changes nothing.
-            int tipo = Convert.ToInt32(((Button)sender).ClassId);
+            int indice = Convert.ToInt32(((Button)sender).ClassId);
 
-            switch (tipo)
+            switch (indice)
             {
                 case 0:
                     // A null value stays null, so flipping an empty field has no effect.

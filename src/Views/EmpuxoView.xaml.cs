@@ -22,19 +22,19 @@ namespace CalculadoraFisica.Views
         {
             // ClassId on each [+/-] button in the XAML selects the field: 0 force, 1 density, 2
             // gravity, 3 volume. A ClassId that is not an integer throws here.
-            var _btn = Convert.ToInt32(((Button)sender).ClassId);
+            var indice = Convert.ToInt32(((Button)sender).ClassId);
             // Multiplying a null value by -1 leaves it null, so flipping an unknown or empty field
             // does nothing.
-            if(_btn == 0) vm.emp.empuxo *= -1;
-            if(_btn == 1) vm.emp.densidade *= -1;
-            if(_btn == 2) vm.emp.gravidade *= -1;
-            if(_btn == 3) vm.emp.volumeDeslocado *= -1;
-            var x = vm.emp;
+            if(indice == 0) vm.emp.empuxo *= -1;
+            if(indice == 1) vm.emp.densidade *= -1;
+            if(indice == 2) vm.emp.gravidade *= -1;
+            if(indice == 3) vm.emp.volumeDeslocado *= -1;
+            var temp = vm.emp;
             // Assigning null and then the same object back makes the bound emp property change
             // twice, so bindings on emp's members re-read the flipped value; a plain reassignment
             // of the same instance may not refresh the entries.
             vm.emp = null;
-            vm.emp = x;
+            vm.emp = temp;
         }
         public void Calcular_OnClicked(object sender, EventArgs e)
         {

@@ -39,9 +39,9 @@ namespace CalculadoraFisica.Views
             // Re-assigning the same instance through null forces the property setter to see a
             // change, so bindings on energ.* re-read the flipped value; a direct self-assignment
             // may be skipped as unchanged.
-            EnergiaCinetica e1 = vm.energ;
+            EnergiaCinetica temp = vm.energ;
             vm.energ = null;
-            vm.energ = e1;
+            vm.energ = temp;
         }
 
         public void Calcular_OnClicked(object sender, EventArgs e)

@@ -39,9 +39,9 @@ namespace CalculadoraFisica.Views
 
             // Setting forca to null and back makes the bindings re-read its fields, so the flipped
             // sign reaches the entries even though forca is the same object.
-            var item = vm.forca;
+            var temp = vm.forca;
             vm.forca = null;
-            vm.forca = item;
+            vm.forca = temp;
         }
 
         public void Calcular_OnClicked(object sender, EventArgs e)

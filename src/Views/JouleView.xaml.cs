@@ -67,10 +67,10 @@ namespace CalculadoraFisica.Views
         /// </summary>
         public void AlterarOpcao(object sender, EventArgs e)
         {
-            var picker = (Opcoes)((Picker)sender).SelectedItem;
+            var opcao = (Opcoes)((Picker)sender).SelectedItem;
 
 
-            if (picker.Valor == "0")
+            if (opcao.Valor == "0")
             {
                 vm.vis1 = "False";
                 vm.vis2 = "False";
@@ -87,7 +87,7 @@ namespace CalculadoraFisica.Views
                 vm.unResultado = "";
             }
 
-            if (picker.Valor == "1")
+            if (opcao.Valor == "1")
             {
                 vm.vis1 = "False";
                 vm.vis2 = "True";
@@ -111,7 +111,7 @@ namespace CalculadoraFisica.Views
 
             }
 
-            if (picker.Valor == "2")
+            if (opcao.Valor == "2")
             {
                 vm.vis1 = "True";
                 vm.vis2 = "False";
@@ -129,7 +129,7 @@ namespace CalculadoraFisica.Views
                 vm.unResultado = "A";
             }
 
-            if (picker.Valor == "3")
+            if (opcao.Valor == "3")
             {
                 vm.vis1 = "True";
                 vm.vis2 = "True";
@@ -146,7 +146,7 @@ namespace CalculadoraFisica.Views
                 vm.unResultado = "Ω";
             }
 
-            if (picker.Valor == "4")
+            if (opcao.Valor == "4")
             {
                 vm.vis1 = "True";
                 vm.vis2 = "True";

@@ -20,9 +20,9 @@ namespace CalculadoraFisica.Views
         {
             // ClassId is 0, 1 or 2 in the XAML, choosing resistance, voltage or current. Any other
             // id flips nothing but still refreshes rest.
-            int item = Convert.ToInt32(((Button)sender).ClassId);
+            int indice = Convert.ToInt32(((Button)sender).ClassId);
 
-            switch (item)
+            switch (indice)
             {
                 case 0:
                     // Multiplying a null value by -1 stays null, so an empty field stays empty.

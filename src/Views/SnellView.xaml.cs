@@ -52,9 +52,9 @@ namespace CalculadoraFisica.Views
             // Setting snell to null and back forces a property-change notification for the whole
             // object, so every entry bound to snell.* rereads the flipped value; reassigning the
             // same reference alone may not raise one.
-            Snell teste = vm.snell;
+            Snell temp = vm.snell;
             vm.snell = null;
-            vm.snell = teste;
+            vm.snell = temp;
         }
 
         /// <summary>

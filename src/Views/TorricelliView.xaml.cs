@@ -21,8 +21,8 @@ namespace CalculadoraFisica.Views
             // ClassId on each [+/-] button in the XAML picks the field: 0 final velocity, 1
             // initial velocity, 2 acceleration, 3 distance. Any other value flips nothing but
             // still refreshes.
-            int n = Convert.ToInt32(((Button)sender).ClassId);
-            switch (n)
+            int indice = Convert.ToInt32(((Button)sender).ClassId);
+            switch (indice)
             {
                 case 0:
                     // A null value stays null, since negating a null nullable yields null.
@@ -42,9 +42,9 @@ namespace CalculadoraFisica.Views
             // Setting torri to null and back raises two change notifications, so bindings on
             // torri.* re-read the flipped value; assigning the same reference alone may not
             // refresh the entries.
-            var t = vm.torri;
+            var temp = vm.torri;
             vm.torri = null;
-            vm.torri = t;
+            vm.torri = temp;
         }
         public void Calcular_OnClicked(object sender, EventArgs e)
         {
@@ -56,8 +56,8 @@ namespace CalculadoraFisica.Views
         /// </summary>
         public void AlterarOpcao(object sender, EventArgs e)
         {
-            Opcoes n = (Opcoes)((Picker)sender).SelectedItem;
-            if (n.Valor == "0")
+            Opcoes opcao = (Opcoes)((Picker)sender).SelectedItem;
+            if (opcao.Valor == "0")
             {
                 vm.vis1 = "False";
                 vm.vis2 = "False";
@@ -77,7 +77,7 @@ namespace CalculadoraFisica.Views
                 vm.lstUnResu = new List<string>() ;
                 vm.unResultado = "";
             }
-            if (n.Valor == "1")
+            if (opcao.Valor == "1")
             {
                 vm.vis1 = "False";
                 vm.vis2 = "True";
@@ -95,7 +95,7 @@ namespace CalculadoraFisica.Views
                 vm.lstUnResu = vm.lstUnVelo;
                 vm.unResultado = "m/s";
             }
-            if (n.Valor == "2")
+            if (opcao.Valor == "2")
             {
                 vm.vis1 = "True";
                 vm.vis2 = "False";
@@ -111,7 +111,7 @@ namespace CalculadoraFisica.Views
                 vm.lstUnResu = vm.lstUnVeli;
                 vm.unResultado = "m/s";
             }
-            if (n.Valor == "3")
+            if (opcao.Valor == "3")
             {
                 vm.vis1 = "True";
                 vm.vis2 = "True";
@@ -127,7 +127,7 @@ namespace CalculadoraFisica.Views
                 vm.lstUnResu = vm.lstUnAcel;
                 vm.unResultado = "m/s²";
             }
-            if (n.Valor == "4")
+            if (opcao.Valor == "4")
             {
                 vm.vis1 = "True";
                 vm.vis2 = "True";

@@ -54,13 +54,13 @@ namespace CalculadoraFisica.Views
                     vm.trab.angulo = vm.trab.angulo * (-1.0);
                     break;
             }
-            // The sign has already been changed in place, so newTrab is the same object and only
+            // The sign has already been changed in place, so temp is the same object and only
             // exists to be assigned back.
-            Trabalho newTrab = vm.trab;
+            Trabalho temp = vm.trab;
             // Setting trab to null and then back to the same instance makes the trab property
             // change twice, so the entries bound to trab.* read the flipped value again.
             vm.trab = null;
-            vm.trab = newTrab;
+            vm.trab = temp;
         }
         /// <summary>
         /// Realiza o cálculo do <see cref="vm"/>.

@@ -21,8 +21,8 @@ namespace CalculadoraFisica.Views
         {
             // ClassId on each [+/-] button picks the field: 0 velocity, 1 distance, 2 time. Any
             // other value only reassigns veloMedia.
-            int opcao = Convert.ToInt32(((Button)sender).ClassId);
-            switch (opcao)
+            int indice = Convert.ToInt32(((Button)sender).ClassId);
+            switch (indice)
             {
                 case 0:
                     // Negating a null nullable leaves it null, so flipping an empty field does
